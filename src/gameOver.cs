@@ -1,0 +1,67 @@
+using UnityEngine;
+using System.Collections;
+
+public class gameOver : MonoBehaviour {
+
+private collision_detect col_det;
+private CarExternalInput multi; // direksiyon
+private timer timer; // timer
+
+private CarMain carScript;
+
+public GameObject gameOverObjesi;
+public GameObject startapp;
+public GameObject ana;
+
+private int rastgeleSayi;
+
+
+
+private bool @bool;
+
+
+public void Start (){
+// Picks 0, 1 or 2, because the upper bound is exclusive for ints; only 2 brings up startapp, so
+// about one time in three.
+rastgeleSayi = Random.Range(0, 3);
+@bool = true;
+}
+
+public void Update (){
+
+if (@bool){
+   // Each frame starts a new coroutine until @bool goes false; that happens only after a crash and
+   // after the wait.
+   StartCoroutine(GameOver());
+}
+
+}
+
+public IEnumerator GameOver (){
+int gas = 0;
+if (collision_detect.gameOver){
+   timer.zamanDevam = false;
+	CarExternalInput.wheelAngle = 0;
+	// Zero throttle and brake so the car stops taking input after a crash.
+	CarMain.gaz = gas;
+	CarMain.fren = gas;
+	
+	ana.SetActive(false);
+	
+	if (gameOverObjesi != null){
+	gameOverObjesi.SetActive(true);
+	      
+		if (rastgeleSayi == 2){
+		yield return new WaitForSeconds (0.2f);
+		startapp.SetActive(true);
+		}
+		
+	}
+
+	@bool = false;
+}
+
+
+
+}
+}
