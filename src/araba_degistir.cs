@@ -35,11 +35,11 @@ public class araba_degistir : MonoBehaviour
 		car_2=false;
 		unlocked_car1=false;
 		unlocked_car2=false;
-		if(PlayerPrefs.GetInt("level15)")==5)
+		if(PlayerPrefs.GetInt("level15")==5)
 		{
 			unlocked_car1=true;
 		}
-		if(PlayerPrefs.GetInt("level35)")==5)
+		if(PlayerPrefs.GetInt("level35")==5)
 		{
 			unlocked_car2=true;
 		}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarExternalInput : MonoBehaviour
+{
+	public static float wheelAngle; // direksiyon
+}
