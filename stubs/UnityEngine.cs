@@ -152,7 +152,6 @@ namespace UnityEngine
 		}
 
 		internal bool Gone => destroyed || (transform.parent != null && transform.parent.gameObject.Gone);
-		public bool activeSelf => active;
 		public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 
@@ -268,14 +267,7 @@ namespace UnityEngine
 
 	public struct Rect
 	{
-		public float x, y, width, height;
-		public Rect(float x, float y, float width, float height)
-		{
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
-		}
+		public Rect(float x, float y, float width, float height) { }
 	}
 
 	public class GUIStyle
