@@ -71,7 +71,7 @@ public class araba_degistir : MonoBehaviour
  		if(PlayerPrefs.GetInt("startupCar")==2)
 			{
 				CarMain.startupCar=2;
-				unlocked_car1=true;
+				unlocked_car2=true;
 			}	
 	}
 	
@@ -139,8 +139,8 @@ public class araba_degistir : MonoBehaviour
 			    	else
 			    	{
 			    		unlocked_car1=false;
+			    		GUI.Box(new Rect(Screen.width/2-Screen.width/20,Screen.height/2-(Screen.height/15), Screen.width/10,Screen.height/7.5f), "Unlock 15 Levels", locked);			    	
 			    	}
-					GUI.Box(new Rect(Screen.width/2-Screen.width/20,Screen.height/2-(Screen.height/15), Screen.width/10,Screen.height/7.5f), "Unlock 15 Levels", locked);			    	
 
 
 	    			car0.SetActive(false);

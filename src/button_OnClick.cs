@@ -154,18 +154,21 @@ public class button_OnClick : MonoBehaviour
 			car_0.SetActive (false);
 			car_1.SetActive (false);
 			car_2.SetActive (true);
+			sayi = 2;
 		}
 		else if (PlayerPrefs.GetInt("startupCar",0)==1)
 		{
 			car_0.SetActive (false);
 			car_1.SetActive (true);
 			car_2.SetActive (false);
+			sayi = 1;
 		}
 		else 
 		{
 			car_0.SetActive (true);
 			car_1.SetActive (false);
 			car_2.SetActive (false);
+			sayi = 0;
 		}
     }
     /// <summary>
