@@ -33,7 +33,7 @@ public class EndStateControl : MonoBehaviour
 		deltaZ = Mathf.Abs(car.transform.position.z - finish.transform.position.z);
 		// Both axis gaps must be under degree. With 0.8, a car 0.5 off in x and 0.7 off in z
 		// counts as finished, but 0.9 off in x does not.
-		if(!(deltaX >= degree) && !(deltaZ >= degree))
+		if(deltaX < degree && deltaZ < degree)
 		{
 			EndGameState = true;
 		}

@@ -38,13 +38,12 @@ if (@bool){
 }
 
 public IEnumerator GameOver (){
-int gas = 0;
 if (collision_detect.gameOver){
    timer.zamanDevam = false;
 	CarExternalInput.wheelAngle = 0;
 	// Zero throttle and brake so the car stops taking input after a crash.
-	CarMain.gaz = gas;
-	CarMain.fren = gas;
+	CarMain.gaz = 0;
+	CarMain.fren = 0;
 	
 	ana.SetActive(false);
 	

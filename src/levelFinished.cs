@@ -43,21 +43,20 @@ if (CarMain.startupCar == 0){
 }
 
 public void Update (){
-bool doruk = true;
 // A level counts as done when the end state is reached, the car is nearly stopped and there was no
 // crash. Beating it writes 5 to the key of the next level, so this runs every frame for as long as
 // those conditions hold.
-if(level_select.level1 == doruk && EndStateControl.EndGameState == doruk){
+if(level_select.level1 && EndStateControl.EndGameState){
     if (engineRpm.velocity.magnitude  < 0.1f && !collision_detect.gameOver ){
               PlayerPrefs.SetInt("level2", 5);
 	}
 }
-if(level_select.level2 == doruk && EndStateControl.EndGameState == doruk){
+if(level_select.level2 && EndStateControl.EndGameState){
     if (engineRpm.velocity.magnitude  < 0.1f && !collision_detect.gameOver ){
               PlayerPrefs.SetInt("level3", 5);
 	}
 }
-if(level_select.level3 == doruk && EndStateControl.EndGameState == doruk){
+if(level_select.level3 && EndStateControl.EndGameState){
     if (engineRpm.velocity.magnitude  < 0.1f && !collision_detect.gameOver ){
               PlayerPrefs.SetInt("level4", 5);
 	}

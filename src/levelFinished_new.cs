@@ -51,10 +51,7 @@ if (@bool){
 
 public void finished (){
 
-bool boolean = true;
-int gas = 0;
-
-if(EndStateControl.EndGameState == boolean){
+if(EndStateControl.EndGameState){
       
     if (engineRpm.velocity.magnitude  < 0.1f && !collision_detect.gameOver ){
 	    // The game-over panel is destroyed so a later crash flag cannot show it over the finish
@@ -65,15 +62,15 @@ if(EndStateControl.EndGameState == boolean){
 		   
 	    timer.zamanDevam = false;
 	    CarExternalInput.wheelAngle = 0;
-	    CarMain.gaz = gas;
-	    CarMain.fren = gas;
+	    CarMain.gaz = 0;
+	    CarMain.fren = 0;
 
 	    controlCanvas.SetActive(false);
 	      
 	// Only the first selected level in levels_button.level gets its stars saved, under the key
 	// levelStar_ followed by a 1-based number, so index 0 maps to levelStar_1.
 	for (int i = 0; i < levels_button.level.Length; i++) {
-if (levels_button.level[i] == boolean){
+if (levels_button.level[i]){
 	if (timer.timerStatic > 20){
     PlayerPrefs.SetInt("levelStar_"+(i+1), 3);
     break;
