@@ -17,21 +17,21 @@ private int rastgeleSayi;
 
 
 
-private bool @bool;
+private bool watchingForCrash;
 
 
 public void Start (){
 // Picks 0, 1 or 2, because the upper bound is exclusive for ints; only 2 brings up startapp, so
 // about one time in three.
 rastgeleSayi = Random.Range(0, 3);
-@bool = true;
+watchingForCrash = true;
 }
 
 public void Update (){
 
-if (@bool){
-   // Each frame starts a new coroutine until @bool goes false; that happens only after a crash and
-   // after the wait.
+if (watchingForCrash){
+   // Each frame starts a new coroutine until watchingForCrash goes false; that happens only after
+   // a crash and after the wait.
    StartCoroutine(GameOver());
 }
 
@@ -57,7 +57,7 @@ if (collision_detect.gameOver){
 		
 	}
 
-	@bool = false;
+	watchingForCrash = false;
 }
 
 

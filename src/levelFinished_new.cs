@@ -21,7 +21,7 @@ public GameObject controlCanvas;
 
 public GameObject car;
 
-private bool @bool;
+private bool watchingForFinish;
 
 
 public void Awake (){
@@ -38,13 +38,13 @@ else {
 }
 
 public void Start (){
-@bool = true;
+watchingForFinish = true;
 }
 
 
 public void Update (){
-// The result is written only once; @bool is cleared after the first finish that counts.
-if (@bool){
+// The result is written only once; watchingForFinish is cleared after the first finish that counts.
+if (watchingForFinish){
 	finished();
 }
 }
@@ -87,7 +87,7 @@ if (levels_button.level[i]){
     }
 }
 
-	    @bool = false;
+	    watchingForFinish = false;
 	}
 }
 
