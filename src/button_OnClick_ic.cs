@@ -21,7 +21,7 @@ public class button_OnClick_ic : MonoBehaviour
 	
 	void OnEnable()
     {
-      Car = GetComponent(typeof(CarControl)) as CarControl;
+      Car = GetComponent<CarControl>();
     }
 
 	void Start()

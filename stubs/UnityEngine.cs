@@ -165,8 +165,7 @@ namespace UnityEngine
 		}
 
 		public static GameObject Find(string name) => Host.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
-		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 		public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
 
 		public T AddComponent<T>() where T : Component, new()
@@ -193,7 +192,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 	}
 
